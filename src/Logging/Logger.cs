@@ -9,27 +9,23 @@ namespace TalnoLin.DB.Logging
     public class Logger : ILogger
     {
         /// <summary>
-        /// Shared by every Logger instance, so the last constructed instance decides the logger
-        /// name for all of them.
+        /// Each instance keeps its own logger, named after the logClass it was made for.
         /// </summary>
-        static ILog log = null;
+        private readonly ILog log;
         
 
         /// <summary>
-        /// Sets a default logger and the "host" global property once, before any instance exists,
-        /// so layouts can print the machine name.
+        /// Sets the "host" global property once, before any instance exists, so layouts can print
+        /// the machine name.
         /// </summary>
         static Logger()
         {
-            log = null;
-            log = LogManager.GetLogger(typeof(Logger));
             log4net.GlobalContext.Properties["host"] = Environment.MachineName;
         }
 
 
         /// <summary>
-        /// Replaces the shared static logger, so messages from earlier instances are also reported
-        /// under logClass afterwards.
+        /// Messages of this instance are reported under logClass.
         /// </summary>
         public Logger(Type logClass)
         {

@@ -121,7 +121,7 @@ namespace TalnoLin.DB.Storage
 
         void InsertOrUpdate<T>(T entity,VPNDataBaseEntities db) where T : class
         {
-            if (db.Entry(entity).State == System.Data.EntityState.Detached)
+            if (db.Entry(entity).State == EntityState.Detached)
             db.Set<T>().Add(entity);
             db.SaveChanges();
         }

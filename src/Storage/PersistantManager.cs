@@ -9,7 +9,7 @@ namespace TalnoLin.DB.Storage
     /// Keeps received and sent byte counters per key in memory and moves them to and from one
     /// binary file in the working directory.
     /// </summary>
-    class PersistantManager
+    public class PersistantManager
     {
         private const string DATA_FILENAME = "objectinformation.dat";
         static PersistantManager persistantManager;
@@ -135,8 +135,7 @@ namespace TalnoLin.DB.Storage
         {
             if (persistantDictionary.Count > 0)
             {
-                // The header text does not match the two byte counters printed below it.
-                Console.WriteLine("Name, Email");
+                Console.WriteLine("Byte Received, Byte Transmitted");
                 foreach (PersistantObject item in persistantDictionary.Values)
                 {
                     Console.WriteLine(item.OldByteReceived + ", " + item.OldByteTransmitted);
