@@ -53,7 +53,8 @@ namespace TalnoLin.DB.Storage
          public void updateOrInsert(Authentication authentication, string password, string userName)
         {
             VPNDataBaseEntities db = new VPNDataBaseEntities();
-            UserInfo userInfo = new UserInfo();
+            long userId = int.Parse(authentication.user_id);
+            UserInfo userInfo = db.UserInfoes.Where(c => c.user_id == userId).FirstOrDefault() ?? new UserInfo();
             userInfo.user_id = int.Parse(authentication.user_id);
             userInfo.user_name = userName;
             userInfo.user_password = password;
@@ -727,7 +728,7 @@ namespace TalnoLin.DB.Storage
                 gaobjectTable.event_value = gaobject.event_value;
                 gaobjectTable.default_version = gaobject.default_version;
                 gaobjectTable.event_time = DateTime.Now;
-                gaobjectTable.event_upload_time = DateTime.Now;
+                gaobjectTable.event_upload_time = gaobject.event_upload_time;
                 db.GAObjectTables.Add(gaobjectTable);
                 db.SaveChanges();
             }
