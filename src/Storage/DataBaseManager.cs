@@ -55,7 +55,7 @@ namespace TalnoLin.DB.Storage
             VPNDataBaseEntities db = new VPNDataBaseEntities();
             long userId = int.Parse(authentication.user_id);
             UserInfo userInfo = db.UserInfoes.Where(c => c.user_id == userId).FirstOrDefault() ?? new UserInfo();
-            userInfo.user_id = int.Parse(authentication.user_id);
+            userInfo.user_id = userId;
             userInfo.user_name = userName;
             userInfo.user_password = password;
             userInfo.vpn_user_name = authentication.vpn_network_username;
