@@ -37,7 +37,7 @@ namespace TalnoLin.DB.Tests
             };
         }
 
-        private static void SaveSettings(DataBaseManager manager, string autoStart, string userType, string userId)
+        private void SaveSettings(string autoStart, string userType, string userId)
         {
             manager.saveSettings(autoStart, "false", "true", "en", "IKEv2", "paid", userType, userId, "ann", "true");
         }
@@ -103,7 +103,7 @@ namespace TalnoLin.DB.Tests
         public void KeepsThePaidUsersSettings()
         {
             manager.InsertSettings();
-            SaveSettings(manager, "true", "paid", "7");
+            SaveSettings("true", "paid", "7");
             manager.saveSettingsDeviceId("paid", "7", 12);
 
             Assert.Equal("", manager.getSettings("", "").selected_language);
@@ -118,12 +118,12 @@ namespace TalnoLin.DB.Tests
         [Fact]
         public void SettingsAreKeptForPaidUsersOnlyAndUpdatedInPlace()
         {
-            SaveSettings(manager, "true", "free", "8");
+            SaveSettings("true", "free", "8");
             Assert.Null(manager.getSettings("free", "8"));
             Assert.Equal("", manager.isAutomaticallyStartOnStartup());
 
-            SaveSettings(manager, "true", "paid", "7");
-            SaveSettings(manager, "false", "paid", "7");
+            SaveSettings("true", "paid", "7");
+            SaveSettings("false", "paid", "7");
             manager.saveSettingsDeviceId("free", "7", 3);
 
             SettingsTable settings = Assert.Single(new VPNDataBaseEntities().SettingsTables);
