@@ -78,7 +78,7 @@ namespace TalnoLin.DB.Storage
             {
                 // FileMode.Create truncates any existing file, so a failure partway through leaves
                 // a partial file.
-                FileStream fs = new FileStream(DATA_FILENAME, FileMode.Create, FileAccess.Write);
+                using FileStream fs = new FileStream(DATA_FILENAME, FileMode.Create, FileAccess.Write);
                 BinaryWriter writer = new BinaryWriter(fs);
                 writer.Write(persistantDictionary.Count);
                 foreach (KeyValuePair<string, PersistantObject> entry in persistantDictionary)
@@ -105,7 +105,7 @@ namespace TalnoLin.DB.Storage
             {
                 try
                 {
-                    FileStream fs = new FileStream(DATA_FILENAME, FileMode.Open, FileAccess.Read);
+                    using FileStream fs = new FileStream(DATA_FILENAME, FileMode.Open, FileAccess.Read);
                     BinaryReader reader = new BinaryReader(fs);
                     Dictionary<string, PersistantObject> loaded = new Dictionary<string, PersistantObject>();
                     // Fields must be read in exactly the order and types Save writes them.
