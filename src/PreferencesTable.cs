@@ -30,7 +30,7 @@ namespace TalnoLin.DB
         private String youtubePageValue;
         private String upgradePageValue;
         private String renewPageValue;
-        private String gaTrakingKeyValue;
+        private String gaTrackingKeyValue;
         private String forgotPasswordPageValue;
         private String appVersionWinValue;
         private String appDownloadLinkWinValue;
@@ -186,18 +186,15 @@ namespace TalnoLin.DB
                 this.renewPageValue = value;
             }
         }
-        /// <summary>
-        /// The column follows the property name ga_tracking_key, not the misspelled field name.
-        /// </summary>
         public String ga_tracking_key
         {
             get
             {
-                return gaTrakingKeyValue;
+                return gaTrackingKeyValue;
             }
             set
             {
-                this.gaTrakingKeyValue = value;
+                this.gaTrackingKeyValue = value;
             }
         }
         /// <summary>

@@ -15,7 +15,7 @@ namespace TalnoLin.DB
         private String establishedConnectionAfterStartUpValue;
         private String disableInternetOnDisconnectValue;
         private String selectedLanguageValue;
-        private String selectedProtocleValue;
+        private String selectedProtocoleValue;
         private String userTypeValue;
         private String userIdValue;
         private String userNameValue;
@@ -86,19 +86,15 @@ namespace TalnoLin.DB
                 this.selectedLanguageValue = value;
             }
         }
-        /// <summary>
-        /// The property name selected_protocole sets the column name, and it differs from the field
-        /// spelling selectedProtocleValue.
-        /// </summary>
         public String selected_protocole
         {
             get
             {
-                return selectedProtocleValue;
+                return selectedProtocoleValue;
             }
             set
             {
-                this.selectedProtocleValue = value;
+                this.selectedProtocoleValue = value;
             }
         }
         /// <summary>

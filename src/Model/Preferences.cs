@@ -23,7 +23,7 @@ namespace TalnoLin.DB.Model
         private String youtubePageValue;
         private String upgradePageValue;
         private String renewPageValue;
-        private String gaTrakingKeyValue;
+        private String gaTrackingKeyValue;
         private String forgotPasswordPageValue;
         private String appVersionWinValue;
         private String appDownloadLinkWinValue;
@@ -146,19 +146,15 @@ namespace TalnoLin.DB.Model
                 this.renewPageValue = value;
             }
         }
-        /// <summary>
-        /// The field is spelled gaTrakingKeyValue while the property is ga_tracking_key. Only the
-        /// property name is visible to callers.
-        /// </summary>
         public String ga_tracking_key
         {
             get
             {
-                return gaTrakingKeyValue;
+                return gaTrackingKeyValue;
             }
             set
             {
-                this.gaTrakingKeyValue = value;
+                this.gaTrackingKeyValue = value;
             }
         }
         /// <summary>
