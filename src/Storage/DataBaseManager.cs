@@ -73,19 +73,19 @@ namespace TalnoLin.DB.Storage
             string Constants_USERINFO_USER_NAME, string Constants_USERINFO_USER_TYPE)
         {
             VPNDataBaseEntities db = new VPNDataBaseEntities();
-            BandwidthUsageInfo userInfo = db.BandwidthUsageInfoes.Where(c => c.time_month_year == time  && c.user_type == Constants_USERINFO_USER_TYPE && c.user_id == Constants_USERINFO_USER_ID).FirstOrDefault();
-            if (userInfo != null)
+            BandwidthUsageInfo storedUsageInfo = db.BandwidthUsageInfoes.Where(c => c.time_month_year == time  && c.user_type == Constants_USERINFO_USER_TYPE && c.user_id == Constants_USERINFO_USER_ID).FirstOrDefault();
+            if (storedUsageInfo != null)
             {
-                newDownloadBytes = newDownloadBytes + Convert.ToInt64(userInfo.byte_received);
-                newUploadBytes = newUploadBytes + Convert.ToInt64(userInfo.byte_transmitted);
+                newDownloadBytes = newDownloadBytes + Convert.ToInt64(storedUsageInfo.byte_received);
+                newUploadBytes = newUploadBytes + Convert.ToInt64(storedUsageInfo.byte_transmitted);
 
-                userInfo.byte_received = Convert.ToString(newDownloadBytes);
-                userInfo.byte_transmitted = Convert.ToString(newUploadBytes);
-                userInfo.time_month_year = time;
-                userInfo.bandwidth_limit = Convert.ToString(FREE_USER_BANDWIDTH_LIMIT);
-                userInfo.user_id = Constants_USERINFO_USER_ID;
-                userInfo.user_name = Constants_USERINFO_USER_NAME;
-                userInfo.user_type = Constants_USERINFO_USER_TYPE;
+                storedUsageInfo.byte_received = Convert.ToString(newDownloadBytes);
+                storedUsageInfo.byte_transmitted = Convert.ToString(newUploadBytes);
+                storedUsageInfo.time_month_year = time;
+                storedUsageInfo.bandwidth_limit = Convert.ToString(FREE_USER_BANDWIDTH_LIMIT);
+                storedUsageInfo.user_id = Constants_USERINFO_USER_ID;
+                storedUsageInfo.user_name = Constants_USERINFO_USER_NAME;
+                storedUsageInfo.user_type = Constants_USERINFO_USER_TYPE;
                 db.SaveChanges();
             }
             else
@@ -106,17 +106,17 @@ namespace TalnoLin.DB.Storage
         public void InsertSettings()
         {
             VPNDataBaseEntities db = new VPNDataBaseEntities();
-            SettingsTable userInfo = new SettingsTable();
-            userInfo.automatically_start_after_startup = "";
-            userInfo.established_connection_after_startup = "";
-            userInfo.disable_internet_on_disconnect = "";
-            userInfo.selected_language = "";
-            userInfo.selected_protocole = "";
-            userInfo.user_type = "";
-            userInfo.user_id = "";
-            userInfo.user_name = "";
+            SettingsTable settingsTable = new SettingsTable();
+            settingsTable.automatically_start_after_startup = "";
+            settingsTable.established_connection_after_startup = "";
+            settingsTable.disable_internet_on_disconnect = "";
+            settingsTable.selected_language = "";
+            settingsTable.selected_protocole = "";
+            settingsTable.user_type = "";
+            settingsTable.user_id = "";
+            settingsTable.user_name = "";
                 
-            db.SettingsTables.Add(userInfo);
+            db.SettingsTables.Add(settingsTable);
             db.SaveChanges();
         }
 
@@ -193,21 +193,21 @@ namespace TalnoLin.DB.Storage
             try
             {
                 VPNDataBaseEntities db = new VPNDataBaseEntities();
-                LastConnectionInfoTable userInfo = db.LastConnectionInfoTables.Where(c => c.user_name == Constants_USERINFO_USER_NAME).FirstOrDefault();
-                if (userInfo != null)
+                LastConnectionInfoTable storedConnectionInfo = db.LastConnectionInfoTables.Where(c => c.user_name == Constants_USERINFO_USER_NAME).FirstOrDefault();
+                if (storedConnectionInfo != null)
                 {
-                    userInfo.vpn_server_url = Constants_ServerInfo_VPN_SERVER_URL;
-                    userInfo.vpn_password = Constants_USERINFO_USER_PASSWORD;
-                    userInfo.vpn_user_name = Constants_USERINFO_USER_VPN_NAME;
-                    userInfo.vpn_protocole = Constants_ServerInfo_VPN_SERVER_PROTOCOLE_TYPE;
-                    userInfo.vpn_country = Constants_ServerInfo_VPN_SERVER_COUNTRY_AFTER_CONNECT;
-                    userInfo.user_name = Constants_USERINFO_USER_NAME;
-                    userInfo.user_id = Constants_USERINFO_USER_ID;
-                    userInfo.user_type = Constants_USERINFO_USER_TYPE;
-                    userInfo.vpn_server_xy_point = Constants_ServerInfo_VPN_SERVER_XY_POINT;
-                    userInfo.vpn_selected_server_name = Constants_ServerInfo_VPN_SELECTED_SERVER_NAME;
-                    userInfo.vpn_shared_key = Constants_ServerInfo_SHARED_SECRET;
-                    userInfo.vpn_network = Constants_ServerInfo_NETWORK;
+                    storedConnectionInfo.vpn_server_url = Constants_ServerInfo_VPN_SERVER_URL;
+                    storedConnectionInfo.vpn_password = Constants_USERINFO_USER_PASSWORD;
+                    storedConnectionInfo.vpn_user_name = Constants_USERINFO_USER_VPN_NAME;
+                    storedConnectionInfo.vpn_protocole = Constants_ServerInfo_VPN_SERVER_PROTOCOLE_TYPE;
+                    storedConnectionInfo.vpn_country = Constants_ServerInfo_VPN_SERVER_COUNTRY_AFTER_CONNECT;
+                    storedConnectionInfo.user_name = Constants_USERINFO_USER_NAME;
+                    storedConnectionInfo.user_id = Constants_USERINFO_USER_ID;
+                    storedConnectionInfo.user_type = Constants_USERINFO_USER_TYPE;
+                    storedConnectionInfo.vpn_server_xy_point = Constants_ServerInfo_VPN_SERVER_XY_POINT;
+                    storedConnectionInfo.vpn_selected_server_name = Constants_ServerInfo_VPN_SELECTED_SERVER_NAME;
+                    storedConnectionInfo.vpn_shared_key = Constants_ServerInfo_SHARED_SECRET;
+                    storedConnectionInfo.vpn_network = Constants_ServerInfo_NETWORK;
                     
                     db.SaveChanges();
                 }
@@ -262,22 +262,22 @@ namespace TalnoLin.DB.Storage
             try
             {
                 VPNDataBaseEntities db = new VPNDataBaseEntities();
-                PreferencesTable userInfo = new PreferencesTable();
-                userInfo.free_user_time_limit = preferences.free_user_time_limit;
-                userInfo.free_user_bandwidth_limit = preferences.free_user_bandwidth_limit;
-                userInfo.free_user_connect_landing_page = preferences.free_user_connect_landing_page;
-                userInfo.paid_user_connect_landing_page = preferences.paid_user_connect_landing_page;
-                userInfo.free_user_connect_wait_time = preferences.free_user_connect_wait_time;
-                userInfo.facebook_page = preferences.facebook_page;
-                userInfo.twitter_page = preferences.twitter_page;
-                userInfo.youtube_page = preferences.youtube_page;
-                userInfo.upgrade_page = preferences.upgrade_page;
-                userInfo.renew_page = preferences.renew_page;
-                userInfo.ga_tracking_key = preferences.ga_tracking_key;
-                userInfo.forget_password_page = preferences.forget_password_page;
-                userInfo.app_version_win = preferences.app_version_win;
-                userInfo.app_download_win_page = preferences.app_download_win_page;
-                db.PreferencesTables.Add(userInfo);
+                PreferencesTable preferencesTable = new PreferencesTable();
+                preferencesTable.free_user_time_limit = preferences.free_user_time_limit;
+                preferencesTable.free_user_bandwidth_limit = preferences.free_user_bandwidth_limit;
+                preferencesTable.free_user_connect_landing_page = preferences.free_user_connect_landing_page;
+                preferencesTable.paid_user_connect_landing_page = preferences.paid_user_connect_landing_page;
+                preferencesTable.free_user_connect_wait_time = preferences.free_user_connect_wait_time;
+                preferencesTable.facebook_page = preferences.facebook_page;
+                preferencesTable.twitter_page = preferences.twitter_page;
+                preferencesTable.youtube_page = preferences.youtube_page;
+                preferencesTable.upgrade_page = preferences.upgrade_page;
+                preferencesTable.renew_page = preferences.renew_page;
+                preferencesTable.ga_tracking_key = preferences.ga_tracking_key;
+                preferencesTable.forget_password_page = preferences.forget_password_page;
+                preferencesTable.app_version_win = preferences.app_version_win;
+                preferencesTable.app_download_win_page = preferences.app_download_win_page;
+                db.PreferencesTables.Add(preferencesTable);
                 db.SaveChanges();
             }
             catch (Exception inner)
@@ -345,16 +345,16 @@ namespace TalnoLin.DB.Storage
                           where p.user_id == userId
                           select p;
             IEnumerable<BandwidthUsageInfo> bandwidthUsageInfoList = records.ToList();
-            List<BandWidthUsageHistory> bandwidthUsageHistoryLsit = new List<BandWidthUsageHistory>();
+            List<BandWidthUsageHistory> bandwidthUsageHistoryList = new List<BandWidthUsageHistory>();
             if (bandwidthUsageInfoList != null && bandwidthUsageInfoList.Count() > 0)
             {
                 foreach (BandwidthUsageInfo item in bandwidthUsageInfoList)
                 {
-                    BandWidthUsageHistory bandwidthUsageInfo = new BandWidthUsageHistory();
+                    BandWidthUsageHistory bandwidthUsageHistory = new BandWidthUsageHistory();
                     try
                     {
-                        bandwidthUsageInfo.byte_received = DataBaseManager.BytesToString(Convert.ToInt64(item.byte_received));
-                        bandwidthUsageInfo.byte_transmitted = DataBaseManager.BytesToString(Convert.ToInt64(item.byte_transmitted));
+                        bandwidthUsageHistory.byte_received = DataBaseManager.BytesToString(Convert.ToInt64(item.byte_received));
+                        bandwidthUsageHistory.byte_transmitted = DataBaseManager.BytesToString(Convert.ToInt64(item.byte_transmitted));
                     }
                     catch (Exception ignored)
                     {
@@ -365,18 +365,18 @@ namespace TalnoLin.DB.Storage
                         if (item.time_month_year != null)
                         {
                             string[] monthYear = item.time_month_year.Split('-');
-                            bandwidthUsageInfo.month = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(Convert.ToInt32(monthYear[0]));
-                            bandwidthUsageInfo.year = monthYear[1];
+                            bandwidthUsageHistory.month = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(Convert.ToInt32(monthYear[0]));
+                            bandwidthUsageHistory.year = monthYear[1];
                         }
                     }
                     catch (Exception ignored)
                     {
                     }
                     
-                    bandwidthUsageHistoryLsit.Add(bandwidthUsageInfo);
+                    bandwidthUsageHistoryList.Add(bandwidthUsageHistory);
                 }
             }
-            return bandwidthUsageHistoryLsit;
+            return bandwidthUsageHistoryList;
         }
 
         
@@ -392,19 +392,19 @@ namespace TalnoLin.DB.Storage
             if (Constants_USERINFO_USER_TYPE == Constants_PAID)
             {
                 VPNDataBaseEntities db = new VPNDataBaseEntities();
-                SettingsTable userInfo = db.SettingsTables.Where(c => c.user_type == Constants_PAID 
+                SettingsTable storedSettings = db.SettingsTables.Where(c => c.user_type == Constants_PAID 
                     && c.user_id == Constants_USERINFO_USER_ID).FirstOrDefault();
-                if (userInfo != null)
+                if (storedSettings != null)
                 {
-                    userInfo.automatically_start_after_startup = Constants_SETTINGS_AUTOMATICALLY_START_AFTER_STARTUP;
-                    userInfo.established_connection_after_startup = Constants_SETTINGS_ESTABLISHED_CONNECTION_AFTER_STARTUP;
-                    userInfo.disable_internet_on_disconnect = Constants_SETTINGS_DISABLE_INTERNET_ON_DISCONNECT;
-                    userInfo.selected_language = Constants_SETTINGS_SELECTED_LANGUAGE;
-                    userInfo.selected_protocole = Constants_SETTINGS_SELECTED_PROTOCOLE;
-                    userInfo.user_type = Constants_PAID;
-                    userInfo.user_id = Constants_USERINFO_USER_ID;
-                    userInfo.user_name = Constants_USERINFO_USER_NAME;
-                    userInfo.connect_with_last_connected_server = Constants_CONNECT_WITH_LAST_CONNECTED_SERVER;
+                    storedSettings.automatically_start_after_startup = Constants_SETTINGS_AUTOMATICALLY_START_AFTER_STARTUP;
+                    storedSettings.established_connection_after_startup = Constants_SETTINGS_ESTABLISHED_CONNECTION_AFTER_STARTUP;
+                    storedSettings.disable_internet_on_disconnect = Constants_SETTINGS_DISABLE_INTERNET_ON_DISCONNECT;
+                    storedSettings.selected_language = Constants_SETTINGS_SELECTED_LANGUAGE;
+                    storedSettings.selected_protocole = Constants_SETTINGS_SELECTED_PROTOCOLE;
+                    storedSettings.user_type = Constants_PAID;
+                    storedSettings.user_id = Constants_USERINFO_USER_ID;
+                    storedSettings.user_name = Constants_USERINFO_USER_NAME;
+                    storedSettings.connect_with_last_connected_server = Constants_CONNECT_WITH_LAST_CONNECTED_SERVER;
                     db.SaveChanges();
                 }
                 else
@@ -433,10 +433,10 @@ namespace TalnoLin.DB.Storage
             if (Constants_USERINFO_USER_TYPE == "paid")
             {
                 VPNDataBaseEntities db = new VPNDataBaseEntities();
-                SettingsTable userInfo = db.SettingsTables.Where(c => c.user_type == "paid" && c.user_id == Constants_USERINFO_USER_ID).FirstOrDefault();
-                if (userInfo != null)
+                SettingsTable storedSettings = db.SettingsTables.Where(c => c.user_type == "paid" && c.user_id == Constants_USERINFO_USER_ID).FirstOrDefault();
+                if (storedSettings != null)
                 {
-                    userInfo.adapter_device_id = Constants_SETTINGS_ADAPTER_DEVICE_ID;
+                    storedSettings.adapter_device_id = Constants_SETTINGS_ADAPTER_DEVICE_ID;
                     db.SaveChanges();
                 }
                 else
